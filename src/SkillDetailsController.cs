@@ -82,8 +82,7 @@ public class SkillDetailsController : MonoBehaviour {
 		boostToTimestamp = 0;
 		
 		nameText.text = skillDef.name;
-		string descriptionString = string.Empty;
-		descriptionText.text = descriptionString;
+		descriptionText.text = string.Empty;
 		
 		if (!SkillsModel.i.isMaxed(skill)){
 			costText.text = upgradeCost.ToString();
